@@ -1,9 +1,9 @@
 // The host's scene builders: each makes the objects that a scene file would hold, with the
 // serialized fields set by name, as the engine sets them from the scene file. Art is a named blank Sprite.
-using System;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 
 static class Scenes
 {
@@ -12,24 +12,39 @@ static class Scenes
     /// </summary>
     public static void Register()
     {
-        SceneManager.Add("Splash", () => Make("Splash").AddComponent<LoadNextScene>());
+        SceneManager.Add("Splash", () => Add<LoadNextScene>("Splash"));
         SceneManager.Add("GDPR Consent", () => { });
         SceneManager.Add("MainMenu", MainMenu);
-        foreach (string level in new[] { "FullScreenScrollSnap", "BubbleWrap", "Beans", "SnailRace", "SnowGlobe", "ScratchPad", "Cream", "ToothGear", "TouchFruits" })
+        SceneManager.Add("FullScreenScrollSnap", () => Add<Selection_Screen>("Selection"));
+        foreach (string level in new[] { "BubbleWrap", "Beans", "SnailRace", "SnowGlobe", "ScratchPad", "Cream", "ToothGear", "TouchFruits" })
         {
-            SceneManager.Add(level, () => { });
+            SceneManager.Add(level, () => Level());
         }
+        GameObject loading = Add<FadeScreen>("LoadingCanvas").gameObject;
+        Image image = Add<Image>("LoadingImg", 0, 0, Make("Panel", 0, 0, loading));
+        image.color = Add<Image>("Image", 0, 0, image.gameObject).color = new Color(1, 1, 1, 0);
+        Resources.Add("LoadingCanvas", loading);
     }
 
     static void MainMenu()
     {
-        Make("MainMenu").AddComponent<SatisfyingMainMenu>();
-        GameObject stars = Make("BrustconeStars (1)");
-        stars.AddComponent<ParticleSystem>();
-        stars.AddComponent<AudioSource>();
+        Add<SatisfyingMainMenu>("MainMenu");
+        Add<ParticleSystem>("BrustconeStars (1)").gameObject.AddComponent<AudioSource>();
     }
 
-    static GameObject Make(string name, float x = 0, float y = 0, float z = 0, GameObject parent = null)
+    /// <summary>
+    /// What every level has: the camera and the in-level menu.
+    /// </summary>
+    static GameObject Level(string camera = "Main Camera")
+    {
+        GameObject eye = Make(camera, 0, 0, null, -10);
+        eye.tag = "MainCamera";
+        eye.AddComponent<Camera>();
+        Add<SetofParticles>("Menu");
+        return eye;
+    }
+
+    static GameObject Make(string name, float x = 0, float y = 0, GameObject parent = null, float z = 0)
     {
         var go = new GameObject(name);
         if (parent)
@@ -39,6 +54,8 @@ static class Scenes
         go.transform.localPosition = new Vector3(x, y, z);
         return go;
     }
+
+    static T Add<T>(string name, float x = 0, float y = 0, GameObject parent = null) where T : Component, new() => Make(name, x, y, parent).AddComponent<T>();
 
     static void Set(object target, string field, object value) =>
         target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
