@@ -16,7 +16,8 @@ static class Scenes
         SceneManager.Add("GDPR Consent", () => { });
         SceneManager.Add("MainMenu", MainMenu);
         SceneManager.Add("FullScreenScrollSnap", () => Add<Selection_Screen>("Selection"));
-        foreach (string level in new[] { "BubbleWrap", "Beans", "SnailRace", "SnowGlobe", "ScratchPad", "Cream", "ToothGear", "TouchFruits" })
+        SceneManager.Add("BubbleWrap", BubbleWrap);
+        foreach (string level in new[] { "Beans", "SnailRace", "SnowGlobe", "ScratchPad", "Cream", "ToothGear", "TouchFruits" })
         {
             SceneManager.Add(level, () => Level());
         }
@@ -42,6 +43,26 @@ static class Scenes
         eye.AddComponent<Camera>();
         Add<SetofParticles>("Menu");
         return eye;
+    }
+
+    static void BubbleWrap()
+    {
+        Level();
+        Sprite bubble = Art("bubble");
+        GameObject sheet = Make("BubbleWrapSheet");
+        for (int i = 0; i < 6; i++)
+        {
+            SpriteRenderer wrap = Add<SpriteRenderer>("Bubble" + i, i % 3 * 1.5f - 1.5f, i < 3 ? 1 : -1, sheet);
+            wrap.sprite = bubble;
+            wrap.gameObject.tag = "Player";
+            wrap.gameObject.AddComponent<BoxCollider>();
+        }
+        Set(Add<BubbleWrapScript>("BubbleWrap"), "Sprite2", Art("popped"));
+        Set(Add<BubbleWrapManager>("BubbleWrapManager"), "Sprite1", bubble);
+        Add<ParticleSystem>("WrapParticles");
+        Add<ParticleSystem>("BrustconeStars (1)");
+        Add<AudioSource>("chime");
+        Add<AudioSource>("bubbleWrapspop");
     }
 
     static GameObject Make(string name, float x = 0, float y = 0, GameObject parent = null, float z = 0)
