@@ -17,7 +17,8 @@ static class Scenes
         SceneManager.Add("MainMenu", MainMenu);
         SceneManager.Add("FullScreenScrollSnap", () => Add<Selection_Screen>("Selection"));
         SceneManager.Add("BubbleWrap", BubbleWrap);
-        foreach (string level in new[] { "Beans", "SnailRace", "SnowGlobe", "ScratchPad", "Cream", "ToothGear", "TouchFruits" })
+        SceneManager.Add("Beans", Beans);
+        foreach (string level in new[] { "SnailRace", "SnowGlobe", "ScratchPad", "Cream", "ToothGear", "TouchFruits" })
         {
             SceneManager.Add(level, () => Level());
         }
@@ -62,6 +63,38 @@ static class Scenes
         Add<ParticleSystem>("WrapParticles");
         Add<ParticleSystem>("BrustconeStars (1)");
         Add<AudioSource>("chime");
+        Add<AudioSource>("bubbleWrapspop");
+    }
+
+    /// <summary>
+    /// Two inactive piles in BeansContainer, Player-tagged beans with BeanScript and Bean-tagged with
+    /// BeanScript1, and an active copy of each.
+    /// </summary>
+    static void Beans()
+    {
+        Level();
+        GameObject container = Make("BeansContainer");
+        for (int p = 0; p < 2; p++)
+        {
+            GameObject pile = Make("Beans" + p, 0, 0, container);
+            if (p == 0)
+            {
+                pile.AddComponent<BeanScript>();
+            }
+            else
+            {
+                pile.AddComponent<BeanScript1>();
+            }
+            for (int i = 0; i < 11; i++)
+            {
+                SpriteRenderer bean = Add<SpriteRenderer>("Bean" + i, i % 4 * 0.4f - 0.6f, i / 4 * 0.4f - 0.4f, pile);
+                bean.gameObject.tag = p == 0 ? "Player" : "Bean";
+                bean.gameObject.AddComponent<BoxCollider>();
+                bean.transform.localScale = Vector3.one * 0.3f;
+            }
+            pile.SetActive(false);
+            Object.Instantiate(pile, new Vector3(p == 0 ? 1.89f : -1.63f, 0.68f, 0), Quaternion.identity).SetActive(true);
+        }
         Add<AudioSource>("bubbleWrapspop");
     }
 
