@@ -18,7 +18,8 @@ static class Scenes
         SceneManager.Add("FullScreenScrollSnap", () => Add<Selection_Screen>("Selection"));
         SceneManager.Add("BubbleWrap", BubbleWrap);
         SceneManager.Add("Beans", Beans);
-        foreach (string level in new[] { "SnailRace", "SnowGlobe", "ScratchPad", "Cream", "ToothGear", "TouchFruits" })
+        SceneManager.Add("SnailRace", SnailRace);
+        foreach (string level in new[] { "SnowGlobe", "ScratchPad", "Cream", "ToothGear", "TouchFruits" })
         {
             SceneManager.Add(level, () => Level());
         }
@@ -96,6 +97,22 @@ static class Scenes
             Object.Instantiate(pile, new Vector3(p == 0 ? 1.89f : -1.63f, 0.68f, 0), Quaternion.identity).SetActive(true);
         }
         Add<AudioSource>("bubbleWrapspop");
+    }
+
+    static void SnailRace()
+    {
+        Level();
+        Make("snail1", -1, 3);
+        Make("snail2", 1, 3);
+        Make("Confetti", 0, 0, Make("ppobj")).SetActive(false);
+        foreach (string name in new[] { "op-1", "op-2", "police-siren" })
+        {
+            Make(name);
+        }
+        GameObject panel = Make("PanelVictory");
+        panel.transform.localScale = Vector3.zero;
+        Add<TMPro.TextMeshPro>("TextMeshPro");
+        Set(Add<SnailRaceScene>("SnailRace"), "uiText", Add<Text>("VictoryText", 0, 0, panel));
     }
 
     static GameObject Make(string name, float x = 0, float y = 0, GameObject parent = null, float z = 0)
