@@ -19,7 +19,8 @@ static class Scenes
         SceneManager.Add("BubbleWrap", BubbleWrap);
         SceneManager.Add("Beans", Beans);
         SceneManager.Add("SnailRace", SnailRace);
-        foreach (string level in new[] { "SnowGlobe", "ScratchPad", "Cream", "ToothGear", "TouchFruits" })
+        SceneManager.Add("SnowGlobe", SnowGlobe);
+        foreach (string level in new[] { "ScratchPad", "Cream", "ToothGear", "TouchFruits" })
         {
             SceneManager.Add(level, () => Level());
         }
@@ -113,6 +114,30 @@ static class Scenes
         panel.transform.localScale = Vector3.zero;
         Add<TMPro.TextMeshPro>("TextMeshPro");
         Set(Add<SnailRaceScene>("SnailRace"), "uiText", Add<Text>("VictoryText", 0, 0, panel));
+    }
+
+    static void SnowGlobe()
+    {
+        Level("tk2dCamera").AddComponent<FastMobileBloom>().enabled = false;
+        Add<DG.Tweening.DOTweenAnimation>("toy").endValueV3 = new Vector3(0, 1, 0);
+        Add<AudioSource>("joytothe");
+        Add<SpriteRenderer>("bg-table");
+        Add<TMPro.TextMeshPro>("TextMeshPro");
+        GameObject snow = Make("Snow");
+        for (int i = 0; i < 25; i++)
+        {
+            GameObject flake = Make("flake" + (i + 1), i % 5 * 0.5f - 1, i / 5 * 0.5f, snow);
+            flake.AddComponent<Rigidbody2D>();
+            flake.AddComponent<BoxCollider2D>();
+            flake.AddComponent<SnowTilt>();
+        }
+        CompleteCheck goal = Add<CompleteCheck>("Goal", 0, -3);
+        goal.gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
+        goal.nextObj = Add<SnowBallManager>("SnowBallManager").gameObject;
+        Set(goal.nextObj.GetComponent<SnowBallManager>(), "blackBG", Art("black"));
+        goal.nextEvent = goal.nextEvent2 = "TurnOn";
+        goal.completeCheckGO = goal.completeCheckGO2 = snow;
+        Add<PlaySoundOnCollision>("Glass").chimeSound = new AudioClip { name = "chime" };
     }
 
     static GameObject Make(string name, float x = 0, float y = 0, GameObject parent = null, float z = 0)
