@@ -20,7 +20,8 @@ static class Scenes
         SceneManager.Add("Beans", Beans);
         SceneManager.Add("SnailRace", SnailRace);
         SceneManager.Add("SnowGlobe", SnowGlobe);
-        foreach (string level in new[] { "ScratchPad", "Cream", "ToothGear", "TouchFruits" })
+        SceneManager.Add("ScratchPad", ScratchPad);
+        foreach (string level in new[] { "Cream", "ToothGear", "TouchFruits" })
         {
             SceneManager.Add(level, () => Level());
         }
@@ -138,6 +139,28 @@ static class Scenes
         goal.nextEvent = goal.nextEvent2 = "TurnOn";
         goal.completeCheckGO = goal.completeCheckGO2 = snow;
         Add<PlaySoundOnCollision>("Glass").chimeSound = new AudioClip { name = "chime" };
+    }
+
+    static void ScratchPad()
+    {
+        Level();
+        Add<SpriteRenderer>("black (1)");
+        Make("Can");
+        GameObject pad = Make("ScratchPad");
+        Set(pad.AddComponent<ScratchPadManager>(), "BGColors", new[] { Art("white"), Art("pink"), Art("blue") });
+        DrawLine draw = pad.AddComponent<DrawLine>();
+        draw.line = LinePrefab();
+        draw.lineParent = Make("Lines");
+    }
+
+    /// <summary>
+    /// The line prefab, kept under an inactive object so that it is neither found nor updated.
+    /// </summary>
+    static GameObject LinePrefab()
+    {
+        GameObject prefabs = Make("Prefabs");
+        prefabs.SetActive(false);
+        return Add<LineRenderer>("Line", 0, 0, prefabs).gameObject;
     }
 
     static GameObject Make(string name, float x = 0, float y = 0, GameObject parent = null, float z = 0)
