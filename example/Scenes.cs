@@ -21,7 +21,8 @@ static class Scenes
         SceneManager.Add("SnailRace", SnailRace);
         SceneManager.Add("SnowGlobe", SnowGlobe);
         SceneManager.Add("ScratchPad", ScratchPad);
-        foreach (string level in new[] { "Cream", "ToothGear", "TouchFruits" })
+        SceneManager.Add("Cream", Cream);
+        foreach (string level in new[] { "ToothGear", "TouchFruits" })
         {
             SceneManager.Add(level, () => Level());
         }
@@ -151,6 +152,20 @@ static class Scenes
         DrawLine draw = pad.AddComponent<DrawLine>();
         draw.line = LinePrefab();
         draw.lineParent = Make("Lines");
+    }
+
+    static void Cream()
+    {
+        Level();
+        DragDrop2D tool = Add<DragDrop2D>("ToolParent", 0, -3.5f);
+        tool.gameObject.AddComponent<BoxCollider2D>();
+        tool.startingPoint = Make("Tip", 0, -0.5f, tool.gameObject);
+        tool.lineDrawArea = Make("Cake");
+        Make("BL", -2, -2, tool.lineDrawArea);
+        Make("TR", 2, 2, tool.lineDrawArea);
+        tool.lineParent = Make("Lines");
+        tool.line = LinePrefab();
+        Add<AudioSource>("cream_s");
     }
 
     /// <summary>
