@@ -22,10 +22,8 @@ static class Scenes
         SceneManager.Add("SnowGlobe", SnowGlobe);
         SceneManager.Add("ScratchPad", ScratchPad);
         SceneManager.Add("Cream", Cream);
-        foreach (string level in new[] { "ToothGear", "TouchFruits" })
-        {
-            SceneManager.Add(level, () => Level());
-        }
+        SceneManager.Add("ToothGear", ToothGear);
+        SceneManager.Add("TouchFruits", TouchFruits);
         GameObject loading = Add<FadeScreen>("LoadingCanvas").gameObject;
         Image image = Add<Image>("LoadingImg", 0, 0, Make("Panel", 0, 0, loading));
         image.color = Add<Image>("Image", 0, 0, image.gameObject).color = new Color(1, 1, 1, 0);
@@ -166,6 +164,41 @@ static class Scenes
         tool.lineParent = Make("Lines");
         tool.line = LinePrefab();
         Add<AudioSource>("cream_s");
+    }
+
+    static void ToothGear()
+    {
+        Level();
+        ToothGearManager manager = Add<ToothGearManager>("ToothGearManager");
+        GameObject panel = Make("Panel");
+        panel.SetActive(false);
+        Set(manager, "Pannel", panel);
+        Set(manager, "Gears", new[] { Add<SpriteRenderer>("Gear1"), Add<SpriteRenderer>("Gear2"), Add<SpriteRenderer>("Gear3") });
+        Set(manager, "GearSprite", new[] { Art("gear0"), Art("gear1"), Art("gear2") });
+    }
+
+    static void TouchFruits()
+    {
+        Level();
+        TouchFruitsManager manager = Add<TouchFruitsManager>("TouchFruitsManager");
+        GameObject fruits = Make("Fruits");
+        var fruit = new GameObject[12];
+        for (int i = 0; i < 12; i++)
+        {
+            fruit[i] = Make("Fruit" + i, i % 6 - 2.5f, i / 6 - 1, fruits);
+            fruit[i].SetActive(false);
+        }
+        Set(manager, "Fruit", fruit);
+        Set(manager, "DefPost", new Vector3[12]);
+        Set(manager, "CharacterSprites", new[] { Art("boy0"), Art("boy1"), Art("boy2") });
+        Set(manager, "CounterText", Add<TMPro.TextMeshPro>("Counter"));
+        Add<SpriteRenderer>("boy", 0, -2);
+        Make("basket", 0, 3.2f);
+        Make("Canvas");
+        Make("Clock");
+        Make("Wood", 0, 0, Make("emptemp")).SetActive(false);
+        Add<AudioSource>("wooddebris");
+        Add<AudioSource>("wooddebris (1)");
     }
 
     /// <summary>
