@@ -78,17 +78,13 @@ namespace UnityEngine
             return component;
         }
 
-        public void SendMessage(string methodName)
-        {
-            if (!Engine.Send(this, methodName))
-            {
-                Debug.Log("SendMessage " + methodName + " has no receiver!");
-            }
-        }
+        public void SendMessage(string methodName) => Receive(methodName, new object[0]);
 
-        public void SendMessage(string methodName, object value)
+        public void SendMessage(string methodName, object value) => Receive(methodName, new[] { value });
+
+        void Receive(string methodName, object[] args)
         {
-            if (!Engine.Send(this, methodName, value))
+            if (!Engine.Send(this, methodName, args))
             {
                 Debug.Log("SendMessage " + methodName + " has no receiver!");
             }
