@@ -240,7 +240,7 @@ namespace UnityEngine
     /// </summary>
     public static class Engine
     {
-        public const float deltaTime = 1f / 60f;
+        internal const float deltaTime = 1f / 60f;
         internal const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
         internal static int Frame;
         internal static bool loading;

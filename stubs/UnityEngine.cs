@@ -182,19 +182,15 @@ namespace UnityEngine
 
         public Vector3 ScreenToWorldPoint(Vector3 position) => transform.position + new Vector3((position.x - 540) / 192, (position.y - 960) / 192, position.z);
 
-        public Ray ScreenPointToRay(Vector3 position) => new Ray(ScreenToWorldPoint(new Vector3(position.x, position.y, nearClipPlane)), new Vector3(0, 0, 1));
+        public Ray ScreenPointToRay(Vector3 position) => new Ray { origin = ScreenToWorldPoint(new Vector3(position.x, position.y, nearClipPlane)) };
     }
 
+    /// <summary>
+    /// A ray from the camera: it runs along +z.
+    /// </summary>
     public struct Ray
     {
         public Vector3 origin;
-        public Vector3 direction;
-
-        public Ray(Vector3 origin, Vector3 direction)
-        {
-            this.origin = origin;
-            this.direction = direction;
-        }
     }
 
     public struct RaycastHit
@@ -205,7 +201,7 @@ namespace UnityEngine
     public static class Physics
     {
         /// <summary>
-        /// The nearest enabled BoxCollider whose box the ray crosses; rays from ScreenPointToRay run along +z.
+        /// The nearest enabled BoxCollider whose box the ray crosses within maxDistance.
         /// </summary>
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
         {
