@@ -47,7 +47,7 @@ public static class Host
         {
             return;
         }
-        GameObject target;
+        GameObject target, other;
         switch (words[0])
         {
             case "show":
@@ -91,7 +91,7 @@ public static class Host
                 break;
             case "trigger":
                 target = Find(words[1]);
-                GameObject other = Find(words[2]);
+                other = Find(words[2]);
                 Collider2D entering = other ? other.GetComponent<Collider2D>() : null;
                 if (target && entering && entering.enabled)
                 {
@@ -99,9 +99,10 @@ public static class Host
                 }
                 break;
             case "collide":
-                if ((target = Find(words[1])) && Find(words[2]))
+                target = Find(words[1]);
+                if ((other = Find(words[2])) && target)
                 {
-                    target.SendMessage("OnCollisionEnter2D", new Collision2D { gameObject = Find(words[2]) });
+                    target.SendMessage("OnCollisionEnter2D", new Collision2D { gameObject = other });
                 }
                 break;
             default:
