@@ -86,7 +86,7 @@ public class DragDrop2D : MonoBehaviour
 
         Vector3 screenSpace = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 10);
 
-        transform.gameObject.transform.position = screenSpace;
+        offset = transform.gameObject.transform.position - Camera.main.ScreenToWorldPoint(screenSpace);
        
        
         print(gameObject.name);
@@ -156,7 +156,13 @@ public class DragDrop2D : MonoBehaviour
         Vector3 screenSpace = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 10);
 
         // z = 10 is the distance from the camera used for ScreenToWorldPoint.
-        transform.position = Camera.main.ScreenToWorldPoint(screenSpace) + offset;
+        Vector3 dragPosition = Camera.main.ScreenToWorldPoint(screenSpace) + offset;
+        // Assigning the position sets hasChanged even to the same value, so a tool held still is
+        // left where it is.
+        if (dragPosition != transform.position)
+        {
+            transform.position = dragPosition;
+        }
 
         
         // Strict comparisons, so a position exactly on a BL or TR edge counts as outside.

@@ -50,7 +50,11 @@ public class TouchFruitsManager : MonoBehaviour
             countTouches = Input.touchCount;
             Animation(countTouches);
             print(Input.touchCount);
-            GameObject.Find("wooddebris (1)").GetComponent<AudioSource>().Play();
+            AudioSource woodSound = GameObject.Find("wooddebris (1)").GetComponent<AudioSource>();
+            if (!woodSound.isPlaying)
+            {
+                woodSound.Play();
+            }
         }
 
         // Fire1 release stands for lifting the fingers.
