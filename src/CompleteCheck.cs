@@ -26,7 +26,7 @@ public class CompleteCheck : MonoBehaviour
         if(GameManager.Instance.complete_check1 == false) { 
             // The goal is five fewer than the child count of completeCheckGO; with 25 children it
             // fires on the 20th entry.
-            if (triggeredObjs == ((completeCheckGO.transform.childCount - 5)))
+            if (triggeredObjs == completeCheckGO.transform.childCount - 5)
             {
                 // Resetting lets the next stage count from zero.
                 triggeredObjs = 0;
@@ -41,7 +41,7 @@ public class CompleteCheck : MonoBehaviour
         else
         {
             // Same rule as the first stage, measured against completeCheckGO2.
-            if (triggeredObjs == ((completeCheckGO2.transform.childCount - 5)))
+            if (triggeredObjs == completeCheckGO2.transform.childCount - 5)
             {
                 triggeredObjs = 0;
                 if (nextObj)

@@ -86,7 +86,7 @@ public class DragDrop2D : MonoBehaviour
 
         Vector3 screenSpace = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 10);
 
-        offset = transform.gameObject.transform.position - Camera.main.ScreenToWorldPoint(screenSpace);
+        offset = transform.position - Camera.main.ScreenToWorldPoint(screenSpace);
        
        
         print(gameObject.name);
@@ -100,9 +100,6 @@ public class DragDrop2D : MonoBehaviour
     /// </summary>
     void DrawLine()
     {
-        var mousePos = Input.mousePosition;
-
-        mousePos.z = thisCamera.nearClipPlane;
         var pos = startingPoint.transform.position;
         float distance = Vector3.Distance(lastPos, pos);
         if (distance <= threshold)

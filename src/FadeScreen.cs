@@ -5,8 +5,6 @@ using DG.Tweening;
 
 public class FadeScreen : MonoBehaviour
 {
-    public FadeScreen() {
-    }
     /// <summary>
     /// Both the panel image and its child image must fade together or one stays visible.
     /// </summary>

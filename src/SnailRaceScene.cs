@@ -33,7 +33,7 @@ public class SnailRaceScene : MonoBehaviour
             GameObject.Find("ppobj").transform.GetChild(0).gameObject.SetActive(true);
             Destroy(GameObject.Find("op-1"));
             Destroy(GameObject.Find("op-2"));
-            Destroy(GameObject.Find("police-siren"));;
+            Destroy(GameObject.Find("police-siren"));
             // Zero-duration scale shows the victory panel at once.
             GameObject.Find("PanelVictory").transform.DOScale(Vector3.one, 0f);
             uiText.text = "PLAYER 2 WON!";

@@ -16,9 +16,8 @@ public class SnowTilt : MonoBehaviour
 		// Physics2D.gravity is global, so every snow object writes the same tilt value each frame.
 		float accelerationY = Input.acceleration.y;
 		float accelerationX = Input.acceleration.x;
-		// Tilt is scaled by 5, e.g. x = 0.2 gives gravity x = 1.0.
-		float accelerationZ = Input.acceleration.z;
 
+		// Tilt is scaled by 5, e.g. x = 0.2 gives gravity x = 1.0.
 		// Move gravity for snow
 		Physics2D.gravity = new Vector2(accelerationX * 5.0f, accelerationY * 5.0f);
 
