@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 
 public class Selection_Screen : MonoBehaviour
 {
-    int x;
+    int adChoice;
     // Start is called before the first frame update
     void Start()
     {
@@ -25,9 +25,9 @@ public class Selection_Screen : MonoBehaviour
     {
         GameObject loading =  Instantiate(Resources.Load("LoadingCanvas") as GameObject);
         loading.GetComponent<FadeScreen>().FadeInLoadingScreen(2f);
-        // The int overload excludes the upper bound, so x is 0 or 1.
-        x = Random.Range(0, 2);
-        if (x == 0)
+        // The int overload excludes the upper bound, so adChoice is 0 or 1.
+        adChoice = Random.Range(0, 2);
+        if (adChoice == 0)
         {
             AdsHandler.Instance.ShowIntestitialAdmob();
         }

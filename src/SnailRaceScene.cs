@@ -11,23 +11,23 @@ public class SnailRaceScene : MonoBehaviour
     /// <summary>
     /// Target Y of each snail, raised by 0.1 each tap.
     /// </summary>
-    float Snail2;
-    float Snail1;
+    float snail2Y;
+    float snail1Y;
     [SerializeField]
     private Text uiText;
 
     // Start is called before the first frame update
     void Start()
     {
-        Snail2 = GameObject.Find("snail2").transform.position.y;
-        Snail1 = GameObject.Find("snail1").transform.position.y;
+        snail2Y = GameObject.Find("snail2").transform.position.y;
+        snail1Y = GameObject.Find("snail1").transform.position.y;
     }
 
     public void MoveForwardSnail1()
     {
         // The win check runs before the move, so the tween to a Y past the line still plays after
         // victory.
-        if (Snail2 >= 3.78)
+        if (snail2Y >= 3.78)
         {
             print("Complete");
             GameObject.Find("ppobj").transform.GetChild(0).gameObject.SetActive(true);
@@ -38,9 +38,9 @@ public class SnailRaceScene : MonoBehaviour
             GameObject.Find("PanelVictory").transform.DOScale(Vector3.one, 0f);
             uiText.text = "PLAYER 2 WON!";
         }
-        GameObject.Find("snail2").transform.DOMoveY(Snail2, 0.1f, false);
+        GameObject.Find("snail2").transform.DOMoveY(snail2Y, 0.1f, false);
         // From a start of 3.0, eight taps reach 3.8 and the ninth tap declares the win.
-        Snail2 = Snail2 + 0.1f;
+        snail2Y = snail2Y + 0.1f;
         if(GameObject.Find("TextMeshPro"))
         {
             // Destroying with a 2 second delay keeps repeated taps from failing on a missing
@@ -51,7 +51,7 @@ public class SnailRaceScene : MonoBehaviour
 
     public void MoveForwardSnail2()
     {
-        if (Snail1 >= 3.78)
+        if (snail1Y >= 3.78)
         {
             print("Complete");
             GameObject.Find("ppobj").transform.GetChild(0).gameObject.SetActive(true);
@@ -62,8 +62,8 @@ public class SnailRaceScene : MonoBehaviour
 
             uiText.text = "PLAYER 1 WON!";
         }
-        GameObject.Find("snail1").transform.DOMoveY(Snail1, 0.1f, false);
-        Snail1 = Snail1 + 0.1f;
+        GameObject.Find("snail1").transform.DOMoveY(snail1Y, 0.1f, false);
+        snail1Y = snail1Y + 0.1f;
         if (GameObject.Find("TextMeshPro"))
         {
             Destroy(GameObject.Find("TextMeshPro"), 2);

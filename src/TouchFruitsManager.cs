@@ -98,9 +98,9 @@ public class TouchFruitsManager : MonoBehaviour
     /// </summary>
     public void Animation(int touches)
     {
-        // Shadows the field. For example, 4 fingers shows 7, and 12 would show -1.
-        int countTouches = totalFruits - touches;
-        CounterText.text = string.Empty + countTouches;
+        // For example, 4 fingers shows 7, and 12 would show -1.
+        int fruitsLeft = totalFruits - touches;
+        CounterText.text = string.Empty + fruitsLeft;
         print("pressed" + touches);
         if (!finish)
         {
