@@ -32,8 +32,7 @@ public class TouchFruitsManager : MonoBehaviour
         {
             DefPost[i] = Fruit[i].transform.position;
         }
-        // Concatenating with an empty string turns the int into text.
-        CounterText.text = string.Empty + totalFruits;
+        CounterText.text = totalFruits.ToString();
     }
 
     void Update()
@@ -62,7 +61,7 @@ public class TouchFruitsManager : MonoBehaviour
         {
             // With 10 fingers Animation has already set finish, so release neither reloads nor
             // reaches the ending below.
-            if (countTouches < 11)
+            if (countTouches < totalFruits)
             {
                 print("fire 1 ");
                 countTouches = 0;
@@ -100,7 +99,7 @@ public class TouchFruitsManager : MonoBehaviour
     {
         // For example, 4 fingers shows 7, and 12 would show -1.
         int fruitsLeft = totalFruits - touches;
-        CounterText.text = string.Empty + fruitsLeft;
+        CounterText.text = fruitsLeft.ToString();
         print("pressed" + touches);
         if (!finish)
         {
