@@ -19,7 +19,6 @@ public class DragDrop2D : MonoBehaviour
 
     private LineRenderer lineRenderer;
 
-    private Camera thisCamera;
     public float threshold = 0.001f;
 
     int lineCount;
@@ -42,10 +41,6 @@ public class DragDrop2D : MonoBehaviour
     private bool initLine = false;
     public bool create_line=false;
 
-    private void Awake()
-    {
-        thisCamera = Camera.main;
-    }
     // Start is called before the first frame update
     void Start()
     {
